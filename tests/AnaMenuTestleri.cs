@@ -1,0 +1,108 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class AnaMenuTestleri : OyunTesti
+{
+    [Fact]
+    public void OyunSecilirVePlayIleAcilir()
+    {
+        Assert.Contains("scene Main", Oyna("click 0 -0.3", "show"));
+
+        Oyna("click 3.04 1.67");
+        Assert.Equal(new Vector2(3.04f, 1.67f), Yer("Secim"));
+        Assert.Contains("scene Main", Ekran());
+
+        Assert.Contains("scene game_2", Oyna("click 0 -0.3", "show"));
+    }
+
+    [Fact]
+    public void AyniOyunaIkinciDokunusOnuAcar()
+    {
+        Oyna("tap -2.74 -2.38");
+        Assert.Equal(new Vector2(-2.74f, -2.38f), Yer("Secim"));
+        Assert.Contains("scene Main", Ekran());
+
+        Assert.Contains("scene game_4", Oyna("tap -2.74 -2.38", "show"));
+    }
+
+    [Fact]
+    public void SesAyariSaklanirVeSesleriKeser()
+    {
+        Oyna("wait 0.1", "click -6 3.2");
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.Null(Nesne("iptal"));
+
+        Oyna("click -6 3.2");
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.NotNull(Nesne("iptal"));
+
+        // A restart reads the stored setting again.
+        Oyun.Baslat(Klasor, 1);
+        Oyna("wait 0.1");
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.NotNull(Nesne("iptal"));
+
+        string oyun = Oyna("click 3.02 -2.38", "click 3.02 -2.38", "wait 0.5", "drag -7 0 -8.5 -0.15", "wait 1.5");
+        Assert.Contains("ScoreFont \"0 - 1\"", Ekran());
+        Assert.DoesNotContain("Sound:", oyun);
+    }
+
+    [Fact]
+    public void CikisMenusuAcilirKapanirVeCikar()
+    {
+        string cikti = Oyna("escape", "wait 0.5", "show");
+        Assert.Contains("menu menuExit", cikti);
+        Assert.Contains("Ads: interstitial shown", cikti);
+
+        Assert.Contains("menu none", Oyna("click 1.5 -1", "wait 0.5", "show"));
+        Assert.Contains("menu menuExit", Oyna("click 6 3.2", "wait 0.5", "show"));
+
+        // The menu holds the main buttons still.
+        Oyna("click -2.74 1.77");
+        Assert.Equal(new Vector2(0, 0), Yer("Secim"));
+
+        Assert.Contains("Ads: banner destroyed", Oyna("click -1.5 -1"));
+        Assert.True(Host.QuitRequested);
+    }
+
+    [Fact]
+    public void ReklamlarSahnelerBoyuncaYasar()
+    {
+        string cikti = Oyna("wait 0.2");
+        Assert.Contains("Ads: initialised", Cikti.ToString());
+        Assert.Contains("Ads: banner loaded", Cikti.ToString());
+        Assert.Contains("Ads: interstitial loaded", Cikti.ToString());
+        Assert.Contains("Ads: banner shown", cikti);
+
+        Assert.Contains("Ads: banner hidden", Oyna("click 3.02 -2.38", "click 3.02 -2.38", "wait 0.2"));
+        cikti = Oyna("escape", "wait 0.5", "click -1.875 -1.25", "wait 0.2");
+        Assert.Contains("ADS game Object zaten var", cikti);
+        Assert.Contains("Ads: banner shown", cikti);
+        Assert.Single(Host.Active(), g => g.GetComponent<AdsCenter>() != null);
+
+        // An interstitial that was shown is loaded again when the next scene starts.
+        Oyna("escape", "wait 0.5", "click 1.5 -1");
+        cikti = Oyna("click 0 -0.3", "click -2.74 1.77", "click 0 -0.3", "wait 0.1");
+        Assert.Contains("Ads: interstitial destroyed", cikti);
+        Assert.Contains("Ads: interstitial loaded", cikti);
+    }
+
+    [Fact]
+    public void ChartBoostIleReklamCagrisiGitmez()
+    {
+        Host.Reset(Klasor, 1);
+        Sahneler.Kaydet();
+        Host.RegisterScene("Main", () =>
+        {
+            Sahneler.Ana();
+            Nesne("AdsCenter").GetComponent<AdsCenter>().SdkNe = AdsCenter.AdSDKs.ChartBoost;
+        });
+        Host.LoadScene("Main");
+
+        string cikti = Oyna("wait 0.2", "escape", "wait 0.5", "click 1.5 -1", "click -2.74 1.77", "click -2.74 1.77", "wait 0.2");
+        Assert.NotNull(Parca<ChartbSC>("AdsGO"));
+        Assert.Contains("scene game_1", Ekran());
+        Assert.DoesNotContain("Ads:", cikti);
+    }
+}
