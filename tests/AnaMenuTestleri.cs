@@ -43,7 +43,7 @@ public class AnaMenuTestleri : OyunTesti
         Assert.Equal(0f, AudioListener.volume);
         Assert.NotNull(Nesne("iptal"));
 
-        string oyun = Oyna("click 3.02 -2.38", "click 3.02 -2.38", "wait 0.5", "drag -7 0 -8.5 -0.15", "wait 1.5");
+        string oyun = Oyna("click 3.02 -2.38", "click 3.02 -2.38", "wait 0.5", HentbolAtisi, "wait 1.5");
         Assert.Contains("ScoreFont \"0 - 1\"", Ekran());
         Assert.DoesNotContain("Sound:", oyun);
     }

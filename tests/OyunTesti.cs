@@ -11,6 +11,10 @@ using Xunit;
 /// </summary>
 public abstract class OyunTesti : IDisposable
 {
+    /// <summary>Plays that score in a game's first round: game_1's kick, game_2's left throw, game_3's throw, game_4's serve.</summary>
+    protected const string FutbolSutu = "drag -5 0 -6.5 -0.28", BasketAtisi = "drag -7 -3.5 -7.513 -4.91",
+        HentbolAtisi = "drag -7 0 -8.5 -0.15", PlajServisi = "drag 8.8 -3 10 -4.2";
+
     protected readonly StringWriter Cikti = new StringWriter();
     protected readonly string Klasor = Directory.CreateTempSubdirectory().FullName;
 

@@ -5,8 +5,7 @@ using Xunit;
 /// <summary>A round of each game played as two players would, with seed 1: the first thrower is player 1.</summary>
 public class OyunTestleri : OyunTesti
 {
-    const string FutbolDuvari = "drag 5.3 -2.98 4 -1", FutbolDuvari2 = "drag 5.3 -4.86 4.5 -2.5", FutbolSutu = "drag -5 0 -6.5 -0.28";
-    const string BasketAtisi = "drag -7 -3.5 -7.513 -4.91", HentbolAtisi = "drag -7 0 -8.5 -0.15", PlajServisi = "drag 8.8 -3 10 -4.2";
+    const string FutbolDuvari = "drag 5.3 -2.98 4 -1", FutbolDuvari2 = "drag 5.3 -4.86 4.5 -2.5";
 
     void Ac(string buton) => Oyna("click " + buton, "click " + buton, "wait 0.5");
 
@@ -33,7 +32,7 @@ public class OyunTestleri : OyunTesti
         Host.Frame();
         Assert.Equal(new Vector2(-5, 0), Yer("yonok(Clone)"));
 
-        string cikti = Oyna("drag -5 0 -6.5 -0.28", "wait 2.5", "show");
+        string cikti = Oyna(FutbolSutu, "wait 2.5", "show");
         Assert.Contains("Sound: FreeKick", cikti);
         Assert.Contains("Sound: Gol", cikti);
         Assert.Contains("ScoreFont \"0 - 1\"", cikti);

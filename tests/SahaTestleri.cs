@@ -7,7 +7,7 @@ public class SahaTestleri : OyunTesti
     [Fact]
     public void DuraklatmaDevamTekrarVeAnaMenu()
     {
-        Oyna("click 3.02 -2.38", "click 3.02 -2.38", "wait 0.5", "drag -7 0 -8.5 -0.15", "wait 2");
+        Oyna("click 3.02 -2.38", "click 3.02 -2.38", "wait 0.5", HentbolAtisi, "wait 2");
         Assert.Contains("ScoreFont \"0 - 1\"", Ekran());
 
         Assert.Contains("menu menuPause", Oyna("escape", "wait 0.5", "show"));

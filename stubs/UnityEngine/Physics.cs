@@ -77,8 +77,9 @@ namespace UnityEngine
                 rb.transform.Rotate(new Vector3(0, 0, rb.angularVelocity * dt));
             }
             List<Collider2D> all = Colliders();
-            foreach (Collider2D body in all.Where(c => !c.isTrigger && Moving(c.gameObject)))
-                foreach (Collider2D solid in all.Where(c => !c.isTrigger && !Moving(c.gameObject)))
+            ILookup<bool, Collider2D> solids = all.Where(c => !c.isTrigger).ToLookup(c => Moving(c.gameObject));
+            foreach (Collider2D body in solids[true])
+                foreach (Collider2D solid in solids[false])
                 {
                     if (!Separate(body, solid, out Vector2 n, out float depth)) continue;
                     var rb = body.GetComponent<Rigidbody2D>();
@@ -90,7 +91,7 @@ namespace UnityEngine
             foreach (Collider2D trigger in all.Where(c => c.isTrigger))
                 foreach (Collider2D other in all)
                 {
-                    if (other.gameObject == trigger.gameObject || !trigger || !other) continue;
+                    if (other.gameObject == trigger.gameObject) continue;
                     if (!trigger.GetComponent<Rigidbody2D>() && !other.GetComponent<Rigidbody2D>()) continue;
                     if (!Separate(other, trigger, out _, out _)) continue;
                     now.Add((trigger, other));
@@ -113,7 +114,7 @@ namespace UnityEngine
             var bb = (BoxCollider2D)b;
             Vector2 d = ba.Center - bb.Center, h = ba.HalfSize + bb.HalfSize;
             float ox = h.x - Math.Abs(d.x), oy = h.y - Math.Abs(d.y);
-            n = ox < oy ? new Vector2(Math.Sign(d.x) >= 0 ? 1 : -1, 0) : new Vector2(0, Math.Sign(d.y) >= 0 ? 1 : -1);
+            n = ox < oy ? new Vector2(d.x >= 0 ? 1 : -1, 0) : new Vector2(0, d.y >= 0 ? 1 : -1);
             depth = Math.Min(ox, oy);
             return ox > 0 && oy > 0;
         }
