@@ -132,7 +132,9 @@ public static class Sahneler
             top.transform.position = new Vector3(x * 2, -3.5f, 2);
             top.AddComponent<PotaOlur>();
             Kutulu("Pota" + s, x, 1, 1.2f, 0.3f, true, typeof(Pota));
-            Kutulu("PotaDibi" + s, x, -4.5f, 3, 1.6f, true, typeof(PotaDibi));
+            // Each floor trigger spans its half of the floor, so a ball that comes down anywhere, its own
+            // corner too, is sent back. The trigger reaches the ball's place there and keeps it still.
+            Kutulu("PotaDibi" + s, x < 0 ? -4.5f : 4.5f, -4.5f, 9, 1.6f, true, typeof(PotaDibi));
             Kutulu("Pano" + s, x * 1.25f, 1.8f, 0.2f, 1.6f, true, typeof(PotaSes));
         }
     }

@@ -55,6 +55,12 @@ public class OyunTestleri : OyunTesti
         // The right player throws with a finger, mirrored.
         Assert.Contains("ScoreFont \"2 - 2\"", Oyna("swipe 7 -3.5 7.513 -4.91", "wait 3", "show"));
         Assert.Equal(7, Yer("Top2").x);
+
+        // A ball thrown into the floor of its own corner is sent back there and can be thrown again.
+        Oyna("drag -7 -3.5 -7 -2.5", "wait 3");
+        Assert.Equal(new Vector2(-7, -3.5f), Yer("Top1"));
+        Oyna(BasketAtisi, "wait 0.3");
+        Assert.NotEqual(new Vector2(-7, -3.5f), Yer("Top1"));
     }
 
     [Fact]

@@ -65,6 +65,14 @@ public class SahaTestleri : OyunTesti
     }
 
     [Fact]
+    public void HizliTopZemindenGecmez()
+    {
+        Oyna("click -2.74 -2.38", "click -2.74 -2.38", "wait 0.5", "drag 8.98 -3.92 5.52 5.82", "wait 3");
+        Assert.InRange(Yer("Top").y, -6f, 20f);
+        Assert.NotNull(Nesne("PlayTamam"));
+    }
+
+    [Fact]
     public void BulutNoktaliCizgiVeParcacikKatmani()
     {
         Oyna("wait 1");

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (not the engine): plain 2D physics. Bodies move under gravity and
 // drag, are pushed out of solid colliders that have no moving body and bounce off them with some
-// loss; triggers get OnTriggerEnter2D on the first overlap and OnTriggerStay2D after it. Shapes are
-// axis-aligned boxes and circles; rotation is not taken into account.
+// loss; triggers get OnTriggerEnter2D on the first overlap and OnTriggerStay2D after it. A fast body
+// moves in sub-steps. Shapes are axis-aligned boxes and circles; rotation is not taken into account.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,7 +68,27 @@ namespace UnityEngine
 
         internal static void Reset() { gravity = new Vector2(0, -9.81f); touching.Clear(); }
 
+        /// <summary>
+        /// A frame is split into equal sub-steps, as many as the fastest body needs to move no more
+        /// than its radius in each, so that it neither passes through a solid collider nor skips a trigger.
+        /// </summary>
         internal static void Step(float dt)
+        {
+            int n = Host.Active().Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b && !b.isKinematic)
+                .Select(b => (int)Math.Ceiling((b.velocity.magnitude + gravity.magnitude * Math.Abs(b.gravityScale) * dt) * dt / Reach(b)))
+                .Append(1).Max();
+            for (int i = 0; i < n; i++) SubStep(dt / n);
+        }
+
+        /// <summary>How far a body may move in one sub-step: its circle's radius, or half its box's shorter side.</summary>
+        static float Reach(Rigidbody2D rb) => rb.GetComponent<Collider2D>() switch
+        {
+            CircleCollider2D c => c.WorldRadius,
+            BoxCollider2D b => Math.Min(b.HalfSize.x, b.HalfSize.y),
+            _ => float.PositiveInfinity
+        };
+
+        static void SubStep(float dt)
         {
             foreach (Rigidbody2D rb in Host.Active().Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b && !b.isKinematic).ToList())
             {
