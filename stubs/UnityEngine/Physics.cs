@@ -66,6 +66,8 @@ namespace UnityEngine
 
         static bool Moving(GameObject g) => g.GetComponent<Rigidbody2D>() is Rigidbody2D rb && !rb.isKinematic;
 
+        static IEnumerable<Rigidbody2D> Bodies() => Host.Active().Where(Moving).Select(g => g.GetComponent<Rigidbody2D>());
+
         internal static void Reset() { gravity = new Vector2(0, -9.81f); touching.Clear(); }
 
         /// <summary>
@@ -74,8 +76,7 @@ namespace UnityEngine
         /// </summary>
         internal static void Step(float dt)
         {
-            int n = Host.Active().Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b && !b.isKinematic)
-                .Select(b => (int)Math.Ceiling((b.velocity.magnitude + gravity.magnitude * Math.Abs(b.gravityScale) * dt) * dt / Reach(b)))
+            int n = Bodies().Select(b => (int)Math.Ceiling((b.velocity.magnitude + gravity.magnitude * Math.Abs(b.gravityScale) * dt) * dt / Reach(b)))
                 .Append(1).Max();
             for (int i = 0; i < n; i++) SubStep(dt / n);
         }
@@ -90,7 +91,7 @@ namespace UnityEngine
 
         static void SubStep(float dt)
         {
-            foreach (Rigidbody2D rb in Host.Active().Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b && !b.isKinematic).ToList())
+            foreach (Rigidbody2D rb in Bodies().ToList())
             {
                 rb.velocity = (rb.velocity + gravity * rb.gravityScale * dt) * (1 / (1 + rb.drag * dt));
                 rb.transform.position += (Vector3)(rb.velocity * dt);
