@@ -165,9 +165,9 @@ public class ButtonAll : MonoBehaviour
                 }
                 else
                 {
-                    if (Input.GetTouch(i).phase == TouchPhase.Stationary)
+                    if (Input.GetTouch(i).phase != TouchPhase.Began)
                     {
-                        if (Input.GetTouch(i).fingerId != DokunmaID)
+                        if (Input.GetTouch(i).fingerId == DokunmaID)
                         {
                             UzakSurtundu();
                             DokunmaID = -1;
@@ -267,9 +267,9 @@ public class ButtonAll : MonoBehaviour
 
             int temp = PlayerPrefs.GetInt("Sesvar");
 
-            // Only a stored 1 counts as sound on, so with no saved value the first press turns
-            // sound on and saves 1.
-            if (temp == 1)
+            // Only a stored 2 counts as sound off, so with no saved value the first press turns
+            // sound off and saves 2.
+            if (temp != 2)
             {
                 ActifMi = true;
             }

@@ -230,7 +230,7 @@ public class G1Kontroler : MonoBehaviour {
 		Top.GetComponent<Rigidbody2D>().angularVelocity=0;
 		ilk.x=Top.transform.position.x;
 		ilk.y=Top.transform.position.y;
-		Ok.transform.position=ParmakYeri;
+		Ok.transform.position=Top.transform.position;
 		Ok.SetActive(true);
 	}
 	void ParmakDrag(Vector3 ParmakYeri){
@@ -297,7 +297,7 @@ public class G1Kontroler : MonoBehaviour {
 			Vector3 ParmakYeri=Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			ParmakYeri.z=0;
 			if(Input.GetTouch(0).phase==TouchPhase.Began){
-				float mesafe=Vector3.Distance(ParmakYeri,Top.transform.position);
+				float mesafe=Vector2.Distance(ParmakYeri,Top.transform.position);
 				// A drag starts only if the press lands within 2 units of the ball.
 				if(mesafe<2.0f){
 					Basladi=true;

@@ -20,6 +20,7 @@ public class G2Kontroler : MonoBehaviour {
 	private Vector3 Eltop2;
 	private bool Basladi=false;
 	private bool Basladi2=false;
+	private int FareNo;
 	private bool Atti1=false;
 	private bool Atti2=false;
 	private float ekranEn;
@@ -230,9 +231,9 @@ public class G2Kontroler : MonoBehaviour {
 			int No=0;
 			Vector3 tmpVec ;
 			Vector2 mp=Input.mousePosition;
-			// With a mouse, the side of the screen in pixels chooses the ball. One Basladi flag
-			// serves both, so only one drag runs at a time.
-			if(Input.mousePosition.x<ekranEn*.5f){
+			// With a mouse, the side of the screen in pixels at the press chooses the ball. One
+			// Basladi flag serves both, so only one drag runs at a time.
+			if(Basladi ? FareNo==1 : Input.mousePosition.x<ekranEn*.5f){
 				No=1;
 				tmpVec=Top1.transform.position;
 			}else{
@@ -249,6 +250,7 @@ public class G2Kontroler : MonoBehaviour {
 				float mesafe=Vector3.Distance(ParmakYeri,v2);
 				if(mesafe<2.0f){
 					Basladi=true;
+					FareNo=No;
 					ParmakDown(ParmakYeri,No);
 				}
 			}

@@ -204,7 +204,7 @@ public class G4Kontrol : MonoBehaviour {
 			 // The aim origin is the serve point, so the arrow base and the throw direction are
 			 // measured from there.
 			 ilk = Hedef;
-			  Ok.transform.position = ParmakYeri;
+			  Ok.transform.position = Hedef;
 			Ok.SetActive(true);
 		}
 		else

@@ -31,6 +31,7 @@ public class ParticleLayer : MonoBehaviour {
             col[randN] = oran;
             col[(randN + (orderRL ? 1 : 2)) % 3] = 1f;
             col[(randN + (orderRL ? 2 : 1)) % 3] = 0;
+            GetComponent<ParticleSystem>().startColor = col;
         }
     }
 }

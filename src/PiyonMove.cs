@@ -62,7 +62,7 @@ public class PiyonMove : MonoBehaviour {
         {
             touchPosition = Input.mousePosition;            
 
-            if (PositionKontrol(touchPosition, Alan[top_NAT]) == false) { return; }   
+            if (PositionKontrol(touchPosition, Alan[top_NAT]) == false && !(mDown && Input.GetMouseButtonUp(0))) { return; }   
 
             if (Input.GetMouseButtonDown(0))
             {
@@ -79,8 +79,6 @@ public class PiyonMove : MonoBehaviour {
                 PiyonBirakti();
             }
         } else {
-
-            if (DokunmaID != -1){touchPosition = Input.GetTouch(DokunmaID).position;}
 
             for (int dCnt = 0; dCnt < Input.touchCount; dCnt++)
             {   
@@ -105,6 +103,7 @@ public class PiyonMove : MonoBehaviour {
                     }
                 break;
             }
+            if (Dok.fingerId == DokunmaID) { touchPosition = Dok.position; }
             }
             // With touches present, dragging continues only while a finger that began inside the
             // strip is still down.

@@ -9,6 +9,11 @@ public class AnaMenuTestleri : OyunTesti
     {
         Assert.Contains("scene Main", Oyna("click 0 -0.3", "show"));
 
+        // With colour cycling on, the menu's particles take a new colour.
+        Parca<ParticleLayer>("Parcacik").RenkgaRenk = true;
+        Oyna("wait 0.1");
+        Assert.NotEqual(Color.white, Parca<ParticleSystem>("Parcacik").startColor);
+
         Oyna("click 3.04 1.67");
         Assert.Equal(new Vector2(3.04f, 1.67f), Yer("Secim"));
         Assert.Contains("scene Main", Ekran());
@@ -29,13 +34,15 @@ public class AnaMenuTestleri : OyunTesti
     [Fact]
     public void SesAyariSaklanirVeSesleriKeser()
     {
+        // With no stored setting sound is on, and the first press turns it off.
         Oyna("wait 0.1", "click -6 3.2");
-        Assert.Equal(1f, AudioListener.volume);
-        Assert.Null(Nesne("iptal"));
-
-        Oyna("click -6 3.2");
         Assert.Equal(0f, AudioListener.volume);
         Assert.NotNull(Nesne("iptal"));
+
+        Oyna("click -6 3.2");
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.Null(Nesne("iptal"));
+        Oyna("click -6 3.2");
 
         // A restart reads the stored setting again.
         Oyun.Baslat(Klasor, 1);
@@ -56,6 +63,20 @@ public class AnaMenuTestleri : OyunTesti
         Assert.Contains("Ads: interstitial shown", cikti);
 
         Assert.Contains("menu none", Oyna("click 1.5 -1", "wait 0.5", "show"));
+
+        // A finger that slides off a button before it lifts doesn't press it; a second finger
+        // resting elsewhere doesn't cancel the first one's press.
+        Assert.Contains("menu none", Oyna("swipe 6 3.2 6 0", "wait 0.5", "show"));
+        Vector2 cikis = Camera.main.WorldToScreenPoint(new Vector3(6, 3.2f));
+        Host.AddTouch(0, cikis, TouchPhase.Began);
+        Host.Frame();
+        Host.AddTouch(0, cikis, TouchPhase.Stationary);
+        Host.AddTouch(1, Vector2.zero, TouchPhase.Stationary);
+        Host.Frame();
+        Host.AddTouch(0, cikis, TouchPhase.Ended);
+        Host.Frame();
+        Assert.Contains("menu menuExit", Oyna("wait 0.5", "show"));
+        Oyna("click 1.5 -1", "wait 0.5");
         Assert.Contains("menu menuExit", Oyna("click 6 3.2", "wait 0.5", "show"));
 
         // The menu holds the main buttons still.

@@ -20,10 +20,20 @@ public class OyunTestleri : OyunTesti
         // The kicker waits until the defending side has placed its pieces, in its own strip.
         Oyna("wait 2", FutbolSutu);
         Assert.Equal(new Vector2(-5, 0), Yer("Top"));
-        Oyna(FutbolDuvari, "drag 3.64 -3.84 7 -3.84");
-        Assert.InRange(Yer("Piyon1").x, 5f, 5.34f);
+        Oyna(FutbolDuvari);
         Assert.Null(Nesne("DizTamam"));
-        Oyna(FutbolDuvari2);
+        // A piece dragged out of the strip stops at its edge and is let go where the mouse lifts.
+        Oyna("drag 3.64 -3.84 7 -3.84", FutbolDuvari2);
+        Assert.InRange(Yer("Piyon1").x, 5f, 5.34f);
+        Assert.Contains("Piyon3 (4.50, -2.50)", Ekran());
+
+        // A finger whose id is not its touch index takes the piece under it from the frame it lands.
+        foreach (var (y, faz) in new[] { (-1f, TouchPhase.Began), (-1.5f, TouchPhase.Moved), (-1.5f, TouchPhase.Ended) })
+        {
+            Host.AddTouch(1, Camera.main.WorldToScreenPoint(new Vector3(4, y)), faz);
+            Host.Frame();
+        }
+        Assert.Contains("Piyon2 (4.00, -1.50)", Ekran());
         Assert.Contains("Sound: Hakem", Oyna("click 7.85 0"));
         Assert.Null(Nesne("NoktaLar"));
 

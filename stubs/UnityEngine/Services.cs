@@ -152,6 +152,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
+        public Color startColor = Color.white;
     }
 }
 
