@@ -61,7 +61,7 @@ public class G1Kontroler : MonoBehaviour {
 		NoktaLar=GameObject.Find("NoktaLar");
 		// The 0.2 s delay lets every Start finish before the first setup opens the menu and places
 		// the pieces.
-		Invoke("OyunKurilK",.2f);
+		Invoke("OyunKurIlk",.2f);
 
 		mainSC=GameObject.FindGameObjectWithTag("GameController").GetComponent<MainKontrolr>();
 
@@ -162,7 +162,7 @@ public class G1Kontroler : MonoBehaviour {
 		piyon2.transform.Rotate(new Vector3(0,0,180));
 		piyon3.transform.Rotate(new Vector3(0,0,180));
 	}
-	void OyunKurilK(){
+	void OyunKurIlk(){
 
 		mainSC.MenuGelsin(2);
 		OyunKur();

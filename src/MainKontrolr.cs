@@ -96,47 +96,47 @@ public class MainKontrolr : MonoBehaviour {
         var cameraHeight = sagUstP.y - solAltP.y;
         var cameraWidth = sagUstP.x - solAltP.x;
         
-        BoxCollider2D bc2TEMP = gameObject.AddComponent<BoxCollider2D>();
-        bc2TEMP.offset = new Vector2(solAltP.x - iceriZemDis, 0f);
-        bc2TEMP.size = new Vector2(1f, cameraHeight - enDisBosluk);   
+        BoxCollider2D solDuvar = gameObject.AddComponent<BoxCollider2D>();
+        solDuvar.offset = new Vector2(solAltP.x - iceriZemDis, 0f);
+        solDuvar.size = new Vector2(1f, cameraHeight - enDisBosluk);   
         
-        BoxCollider2D bc2TEMP1 = gameObject.AddComponent<BoxCollider2D>();
-        bc2TEMP1.offset = new Vector2(sagUstP.x + iceriZemDis, 0f);
-        bc2TEMP1.size = new Vector2(1f, cameraHeight - enDisBosluk);
+        BoxCollider2D sagDuvar = gameObject.AddComponent<BoxCollider2D>();
+        sagDuvar.offset = new Vector2(sagUstP.x + iceriZemDis, 0f);
+        sagDuvar.size = new Vector2(1f, cameraHeight - enDisBosluk);
 
-        BoxCollider2D bc2TEMP2 = gameObject.AddComponent<BoxCollider2D>();
-        bc2TEMP2.offset = new Vector2(0f, solAltP.y - iceriZemDis);
+        BoxCollider2D altDuvar = gameObject.AddComponent<BoxCollider2D>();
+        altDuvar.offset = new Vector2(0f, solAltP.y - iceriZemDis);
         // Top and bottom walls are 2 units wider than the view, so they overlap the side walls at
         // the corners.
-        bc2TEMP2.size = new Vector2(cameraWidth + 2f, 1f);        
+        altDuvar.size = new Vector2(cameraWidth + 2f, 1f);        
 
-        BoxCollider2D bc2TEMP3 = gameObject.AddComponent<BoxCollider2D>();
-        bc2TEMP3.offset = new Vector2(0f, sagUstP.y + iceriZemDis);
-        bc2TEMP3.size = new Vector2(cameraWidth + 2f, 1f);
+        BoxCollider2D ustDuvar = gameObject.AddComponent<BoxCollider2D>();
+        ustDuvar.offset = new Vector2(0f, sagUstP.y + iceriZemDis);
+        ustDuvar.size = new Vector2(cameraWidth + 2f, 1f);
         
         // Basketball uses taller side walls raised by 2.5 and a ceiling at a fixed y of 12.5
         // instead of the screen top.
         if (OyunTipi == OyunTurleri.Basket)
         {
-            bc2TEMP.size = new Vector2(1f, cameraHeight * 1.5f);
-            bc2TEMP1.size = new Vector2(1f, cameraHeight * 1.5f);
-            bc2TEMP3.size = new Vector2(cameraWidth + 0.3f, 1f);
-            bc2TEMP2.size = new Vector2(cameraWidth, 1f);
-            bc2TEMP1.offset = new Vector2(sagUstP.x + iceriZemDis, 2.5f);
-            bc2TEMP.offset = new Vector2(solAltP.x - iceriZemDis, 2.5f);
-            bc2TEMP3.offset = new Vector2(0f, 12.5f);                        
+            solDuvar.size = new Vector2(1f, cameraHeight * 1.5f);
+            sagDuvar.size = new Vector2(1f, cameraHeight * 1.5f);
+            ustDuvar.size = new Vector2(cameraWidth + 0.3f, 1f);
+            altDuvar.size = new Vector2(cameraWidth, 1f);
+            sagDuvar.offset = new Vector2(sagUstP.x + iceriZemDis, 2.5f);
+            solDuvar.offset = new Vector2(solAltP.x - iceriZemDis, 2.5f);
+            ustDuvar.offset = new Vector2(0f, 12.5f);                        
         }
 
         // Volleyball replaces the screen-based sides and ceiling with fixed positions: walls at x
         // = ±22.4 and a ceiling at y = 20.
         if (OyunTipi == OyunTurleri.VoleyBall)
         {            
-            bc2TEMP2.size = new Vector2(cameraWidth * 2f, 1f);            
+            altDuvar.size = new Vector2(cameraWidth * 2f, 1f);            
 
-            bc2TEMP.offset = new Vector2(-22.4f, 6.2f);
-            bc2TEMP.size = new Vector2(1f, 26f);
-            bc2TEMP1.offset = new Vector2(22.4f, 6.2f);
-            bc2TEMP1.size = new Vector2(1f, 26f);
+            solDuvar.offset = new Vector2(-22.4f, 6.2f);
+            solDuvar.size = new Vector2(1f, 26f);
+            sagDuvar.offset = new Vector2(22.4f, 6.2f);
+            sagDuvar.size = new Vector2(1f, 26f);
 
             // These trigger columns at x = ±21 sit just inside the walls and feed OnTriggerEnter2D
             // below.
@@ -150,8 +150,8 @@ public class MainKontrolr : MonoBehaviour {
             ortaBox1.size = new Vector2(1f, 26f);
             ortaBox1.isTrigger = true;
                         
-            bc2TEMP3.size = new Vector2(cameraWidth * 2f, 1f);
-            bc2TEMP3.offset = new Vector2(0f, 20f);
+            ustDuvar.size = new Vector2(cameraWidth * 2f, 1f);
+            ustDuvar.offset = new Vector2(0f, 20f);
         }
 
     }
@@ -214,10 +214,10 @@ public class MainKontrolr : MonoBehaviour {
 
     public void KameraBuyuMenu()
     {
-        float boyuTEMP = Camera.main.orthographicSize / 4f;
+        float boyOrani = Camera.main.orthographicSize / 4f;
         for (int s = 0; s < MenuLER.Length; s++)
         {
-            MenuLER[s].transform.localScale = menuilkBoy[s] * boyuTEMP;
+            MenuLER[s].transform.localScale = menuilkBoy[s] * boyOrani;
         }
     }
 

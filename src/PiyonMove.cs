@@ -56,13 +56,13 @@ public class PiyonMove : MonoBehaviour {
 
         Vector3 touchPosition = Vector3.zero;
 
-        int top_NAT = KonSc.NereSerbest - 1;
+        int alanNo = KonSc.NereSerbest - 1;
 
         if (Input.touchCount < 1)
         {
             touchPosition = Input.mousePosition;            
 
-            if (PositionKontrol(touchPosition, Alan[top_NAT]) == false && !(mDown && Input.GetMouseButtonUp(0))) { return; }   
+            if (PositionKontrol(touchPosition, Alan[alanNo]) == false && !(mDown && Input.GetMouseButtonUp(0))) { return; }   
 
             if (Input.GetMouseButtonDown(0))
             {
@@ -87,7 +87,7 @@ public class PiyonMove : MonoBehaviour {
             switch (Dok.phase)
             {
                 case TouchPhase.Began:
-                    if(PositionKontrol(Dok.position,Alan[top_NAT]))
+                    if(PositionKontrol(Dok.position,Alan[alanNo]))
                     {
                         DokunmaID = Dok.fingerId;
                         mDown = true;
@@ -134,7 +134,7 @@ public class PiyonMove : MonoBehaviour {
         if (GidenT != null)
         {           
             // Outside the strip the piece stops following but stays held until release.
-            if (PositionKontrol(touchPosition, Alan[top_NAT]) == false) { return; }
+            if (PositionKontrol(touchPosition, Alan[alanNo]) == false) { return; }
 
             GidenT.position = worldPosition;
         }

@@ -9,8 +9,8 @@ public class PotaDibi : MonoBehaviour
     G2Kontroler BasketSc;
     void Start()
     {
-        GameObject JUMP = GameObject.Find("BasketKontroler");
-        BasketSc = JUMP.GetComponent<G2Kontroler>();
+        GameObject BasketKontrol = GameObject.Find("BasketKontroler");
+        BasketSc = BasketKontrol.GetComponent<G2Kontroler>();
     }
 
     void OnTriggerEnter2D(Collider2D ne)

@@ -8,8 +8,8 @@ public class VolPlayOK : ButtonTek {
     /// </summary>
     protected override void DokunmaBitti()
     {
-        GameObject JUMP = GameObject.Find("PlajKontroler");
-        JUMP.GetComponent<G4Kontrol>().PlayBitti();
+        GameObject PlajKontrol = GameObject.Find("PlajKontroler");
+        PlajKontrol.GetComponent<G4Kontrol>().PlayBitti();
         KamerSes KS = Camera.main.GetComponent<KamerSes>();
         if (KS) { KS.HakemKisa(); }
 

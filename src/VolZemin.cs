@@ -11,8 +11,8 @@ public class VolZemin : MonoBehaviour {
     public float ZiplatmaG = 10f;
     // Use this for initialization
     void Start () {
-      GameObject JUMP = GameObject.Find("PlajKontroler");
-      PlajSc = JUMP.GetComponent<G4Kontrol>();
+      GameObject PlajKontrol = GameObject.Find("PlajKontroler");
+      PlajSc = PlajKontrol.GetComponent<G4Kontrol>();
     }
 
     void Ziplat(GameObject ne)
