@@ -145,7 +145,7 @@ public class ButtonAll : MonoBehaviour
 
             for (int i = 0; i < Input.touchCount; i++)
             {
-                wp3 = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(i).position);
+                wp3 = Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position);
                 wp2 = new Vector2(wp3.x, wp3.y);
 
                 if (gameObject.GetComponent<Collider2D>().OverlapPoint(wp2))
@@ -193,9 +193,7 @@ public class ButtonAll : MonoBehaviour
     {
 
         // 5% larger, e.g. a resting scale of 2 becomes 2.1.
-        Vector3 tempVec = OrjinalV3 * 1.05f;
-
-        gameObject.transform.localScale = tempVec;
+        gameObject.transform.localScale = OrjinalV3 * 1.05f;
         if (Sr)
         {
             Sr.color = Kir;
@@ -244,10 +242,7 @@ public class ButtonAll : MonoBehaviour
                 // Time.timeScale carries across scene loads, so it is set back to 1 before
                 // leaving.
                 Time.timeScale = 1;
-                int temp = GameCentSc.SecimNo;
-                string sahne = ("game_" + temp);
-
-                SceneManager.LoadScene(sahne);
+                SceneManager.LoadScene("game_" + GameCentSc.SecimNo);
             }
         }
 
@@ -330,8 +325,7 @@ public class ButtonAll : MonoBehaviour
 
         if (name.Contains("MAINbuton"))
         {
-            string harfsiz = name;
-            harfsiz = harfsiz.Replace("MAINbuton", string.Empty);
+            string harfsiz = name.Replace("MAINbuton", string.Empty);
             // The name must end in an integer, e.g. "MAINbuton4" gives 4; anything else makes
             // int.Parse throw.
             int temp = int.Parse(harfsiz);
@@ -351,8 +345,7 @@ public class ButtonAll : MonoBehaviour
 
                 AdsCenter.instance.BannerGizle();
                 Time.timeScale = 1;
-                string sahne = ("game_" + temp);
-                SceneManager.LoadScene(sahne);
+                SceneManager.LoadScene("game_" + temp);
             }
         }
     }

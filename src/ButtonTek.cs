@@ -37,7 +37,7 @@ public class ButtonTek : MonoBehaviour
         for (int i = 0; i < Input.touchCount; i++)
         {
             Touch dokunma = Input.GetTouch(i);
-            Vector3 wp3 = Camera.main.ScreenToWorldPoint((Vector3)dokunma.position);
+            Vector3 wp3 = Camera.main.ScreenToWorldPoint(dokunma.position);
             bool ustunde = col.OverlapPoint(new Vector2(wp3.x, wp3.y));
 
             if (dokunma.phase == TouchPhase.Began && ustunde)

@@ -262,7 +262,7 @@ public class G1Kontroler : MonoBehaviour {
 		Vector3 tempV3=Eltop.transform.position-ilk;
 		// Atan2 in degrees plus 90 points the arrow's local up axis away from the pull. A Slerp
 		// with t = 1 jumps straight to that rotation.
-		float rad=(Mathf.Atan2(tempV3.y,tempV3.x)*57.29578f)+90;
+		float rad=(Mathf.Atan2(tempV3.y,tempV3.x)*Mathf.Rad2Deg)+90;
 		Ok.transform.rotation=Quaternion.Slerp(Ok.transform.rotation,Quaternion.Euler(0f,0f,rad),1f);
 		
 	}

@@ -129,7 +129,7 @@ public class G2Kontroler : MonoBehaviour {
 				mag=1.5f;
 			Ok1.transform.localScale=new Vector3(mag,mag,mag);
 			Vector3 tempV3=Eltop-ilk;
-			float rad=(Mathf.Atan2(tempV3.y,tempV3.x)*57.29578f)+90;
+			float rad=(Mathf.Atan2(tempV3.y,tempV3.x)*Mathf.Rad2Deg)+90;
 			Ok1.transform.rotation=Quaternion.Slerp(Ok1.transform.rotation,Quaternion.Euler(0f,0f,rad),1f);
 
 		}else{
@@ -155,7 +155,7 @@ public class G2Kontroler : MonoBehaviour {
 				mag=1.5f;
 			Ok2.transform.localScale=new Vector3(mag,mag,mag);
 			Vector3 tempV3=Eltop2-ilk2;
-			float rad=(Mathf.Atan2(tempV3.y,tempV3.x)*57.29578f)+90;
+			float rad=(Mathf.Atan2(tempV3.y,tempV3.x)*Mathf.Rad2Deg)+90;
 			Ok2.transform.rotation=Quaternion.Slerp(Ok2.transform.rotation,Quaternion.Euler(0f,0f,rad),1f);
 		}
 	}

@@ -325,8 +325,6 @@ public class G3Kontrol : MonoBehaviour {
 		
 		// Mouse sa?da m?, yoksa sold a m?
 		
-		Vector3 SolTarafSag;  // Sa? taraftaki yerin 
-		
 		if( Input.touchCount == 0)
 		{
 			fingerID=0;
@@ -340,7 +338,7 @@ public class G3Kontrol : MonoBehaviour {
 		
 			// Touch sides use world x < 0 while the mouse uses screen half, which match only if
 			// the camera is centred on x = 0.
-			worldPos.z = SolTarafSag.z = 0;
+			worldPos.z = 0;
 			
 			if(Input.GetMouseButtonDown(0)) ParmakDown(worldPos, fingerID);
 

@@ -319,8 +319,6 @@ public class G4Kontrol : MonoBehaviour {
 		
 		// Mouse sa?da m?, yoksa sold a m?
 		
-		Vector3 SolTarafSag;  // Sa? taraftaki yerin 
-		
 		if( Input.touchCount == 0)
 		{
 			fingerID=0;
@@ -332,7 +330,7 @@ public class G4Kontrol : MonoBehaviour {
 			Vector2 MPos = Input.mousePosition;
 			Vector3 worldPos = Camera.main.ScreenToWorldPoint(MPos);
 		
-			worldPos.z = SolTarafSag.z = 0;
+			worldPos.z = 0;
 			
 			if(Input.GetMouseButtonDown(0)) ParmakDown(worldPos, fingerID);
 

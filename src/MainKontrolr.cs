@@ -140,12 +140,12 @@ public class MainKontrolr : MonoBehaviour {
 
             // These trigger columns at x = ±21 sit just inside the walls and feed OnTriggerEnter2D
             // below.
-            BoxCollider2D ortaBox = gameObject.AddComponent<BoxCollider2D>() as BoxCollider2D;
+            BoxCollider2D ortaBox = gameObject.AddComponent<BoxCollider2D>();
             ortaBox.offset = new Vector2(21f, 6.2f);
             ortaBox.size = new Vector2(1f, 26f);
             ortaBox.isTrigger = true;            
            
-            BoxCollider2D ortaBox1 = gameObject.AddComponent<BoxCollider2D>() as BoxCollider2D;
+            BoxCollider2D ortaBox1 = gameObject.AddComponent<BoxCollider2D>();
             ortaBox1.offset = new Vector2(-21f, 6.2f);
             ortaBox1.size = new Vector2(1f, 26f);
             ortaBox1.isTrigger = true;

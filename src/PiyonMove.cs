@@ -112,8 +112,7 @@ public class PiyonMove : MonoBehaviour {
 
 
 
-        Vector3 worldPosition = Vector3.zero;
-        worldPosition = Camera.main.ScreenToWorldPoint(touchPosition);
+        Vector3 worldPosition = Camera.main.ScreenToWorldPoint(touchPosition);
         worldPosition.z = 0f;
 
 
@@ -145,7 +144,7 @@ public class PiyonMove : MonoBehaviour {
     bool PositionKontrol(Vector2 tPos, Rect kare)
     {
 
-        Vector3 gecici = (Vector3)tPos;
+        Vector3 gecici = tPos;
         // Flips y to count from the top. Both strips span the full height, so the flip changes no
         // result for them.
         gecici.y = yukseklik - tPos.y;
