@@ -25,20 +25,20 @@ public class G3Kontrol : MonoBehaviour {
 	Rigidbody2D TopRB; // Top un rigidbody2D si
 
 	Vector3 Eltop;
-	Vector3 ilk; // Top un olduðu yer
+	Vector3 ilk; // Top un olduğu yer
 	Vector3 SonYer;
 	float ekranEn;
 
 	public bool Gololdu;
 
-	public bool OyunBitti; // BU 4 RUZĐE YATAY OLAN
+	public bool OyunBitti; // BU 4 RUZĞE YATAY OLAN
 	MainKontrolr mainSC;
 
 	
 	// Use this for initialization
 	void Start () {
 		
-		ekranEn = Screen.width;   // Ekranýn geniþliði 4:3  750 245 pix eder
+		ekranEn = Screen.width;   // Ekranın genişliği 4:3  750 245 pix eder
 		
 		// Random.Range with ints excludes the upper bound, so the first thrower is 1 or 2.
 		TopAtan = Random.Range(1,3);
@@ -77,7 +77,7 @@ public class G3Kontrol : MonoBehaviour {
 	}
 	
 	
-	// Play butonu geldiðinde basýlýyor
+	// Play butonu geldiğinde basılıyor
 	public void PlayBitti()
 	{
 		OyunKurYine();
@@ -233,7 +233,7 @@ public class G3Kontrol : MonoBehaviour {
 	void ParmakDrag(Vector3 ParmakYeri,int Pno)
 	{
 
-		// Do?ru Parma?a savrulacak
+		// Doğru Parmağa savrulacak
 		if(TopAtan==Pno)
 		{
 			if(TopGitti) return;
@@ -289,7 +289,7 @@ public class G3Kontrol : MonoBehaviour {
 
 	void ParmakUp(Vector3 SonVektor,int Pno)
 	{
-		// do?ru yere at
+		// doğru yere at
 		if(TopAtan==Pno)
 		{
 			if(TopGitti) return;
@@ -323,13 +323,13 @@ public class G3Kontrol : MonoBehaviour {
 		
 		int fingerID=0;
 		
-		// Mouse sa?da m?, yoksa sold a m?
+		// Mouse sağda mı, yoksa sold a mı
 		
 		if( Input.touchCount == 0)
 		{
 			fingerID=0;
 			
-			// Sa? sol alanlar 1 sol 2 sa?
+			// Sağ sol alanlar 1 sol 2 sağ
 			if(Input.mousePosition.x < ekranEn*0.5f) fingerID=1; else fingerID=2;
 			
 			

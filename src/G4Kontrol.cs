@@ -27,7 +27,7 @@ public class G4Kontrol : MonoBehaviour {
 	Rigidbody2D TopRB; // Top un rigidbody2D si
 
 	Vector3 Eltop;
-	Vector3 ilk; // Top un olduðu yer
+	Vector3 ilk; // Top un olduğu yer
 	Vector3 SonYer;
 	float ekranEn;
 
@@ -37,14 +37,14 @@ public class G4Kontrol : MonoBehaviour {
 	Vector3 solYi;
 	Vector3 sagYi;
 	
-	public bool OyunBitti; // BU 4 RUZĐE YATAY OLAN
+	public bool OyunBitti; // BU 4 RUZĞE YATAY OLAN
 	MainKontrolr mainSC;
 
 	
 	// Use this for initialization
 	void Start () {
 		
-		ekranEn = Screen.width;   // Ekranýn geniþliði 4:3  750 245 pix eder
+		ekranEn = Screen.width;   // Ekranın genişliği 4:3  750 245 pix eder
 		
 		TopAtan = Random.Range(1,3);
 	
@@ -58,7 +58,7 @@ public class G4Kontrol : MonoBehaviour {
 		Hand = GameObject.FindGameObjectWithTag("Hand");
 		
 		
-		// Top atýlacak yerler
+		// Top atılacak yerler
 		solYi=GameObject.Find("solY").transform.position;
 		// Serve points are read once at start, so moving solY or sagY later has no effect.
 		sagYi=GameObject.Find("sagY").transform.position;
@@ -90,7 +90,7 @@ public class G4Kontrol : MonoBehaviour {
 	}
 	
 	
-	// Play butonu geldiðinde basýlýyor
+	// Play butonu geldiğinde basılıyor
 	public void PlayBitti()
 	{
 		OyunKurYine();
@@ -118,7 +118,7 @@ public class G4Kontrol : MonoBehaviour {
 			Top.transform.position = new Vector3(-8.8f,-3,0);
 			Hand.transform.position = new Vector3(5,1,0);
 			// Negative x scale mirrors the hand sprite when it stands on the left.
-			Hand.transform.localScale = new Vector3(1,1,1); // sol taraf yukarýda
+			Hand.transform.localScale = new Vector3(1,1,1); // sol taraf yukarıda
 			Ok.transform.position= solYi;
 		}
 		else
@@ -127,7 +127,7 @@ public class G4Kontrol : MonoBehaviour {
 			Top.transform.position = new Vector3(8.8f,-3,0);
 			Hand.transform.position = new Vector3(-5,1,0);	// sag el
 			
-			Hand.transform.localScale = new Vector3(-1,1,1); // sa taraf yukarýda
+			Hand.transform.localScale = new Vector3(-1,1,1); // sa taraf yukarıda
 			
 			Ok.transform.position= sagYi;
 		}
@@ -234,7 +234,7 @@ public class G4Kontrol : MonoBehaviour {
 	void ParmakDrag(Vector3 ParmakYeri, int Pno)
 	{
 
-		// Do?ru Parma?a savrulacak
+		// Doğru Parmağa savrulacak
 		if(TopAtan==Pno)
 		{
 			if(TopGitti) return;
@@ -285,7 +285,7 @@ public class G4Kontrol : MonoBehaviour {
 
 	void ParmakUp(Vector3 SonVektor,int Pno)
 	{
-		// do?ru yere at
+		// doğru yere at
 		if(TopAtan==Pno)
 		{
 			if(TopGitti) return;
@@ -317,13 +317,13 @@ public class G4Kontrol : MonoBehaviour {
 		
 		int fingerID=0;
 		
-		// Mouse sa?da m?, yoksa sold a m?
+		// Mouse sağda mı, yoksa sold a mı
 		
 		if( Input.touchCount == 0)
 		{
 			fingerID=0;
 			
-			// Sa? sol alanlar 1 sol 2 sa?
+			// Sağ sol alanlar 1 sol 2 sağ
 			if(Input.mousePosition.x < ekranEn*0.5f) fingerID=1; else fingerID=2;
 
 			

@@ -10,7 +10,7 @@ public class handPlayOK : ButtonTek
 	{
 		GameObject HKontroler = GameObject.Find("HentbolKontroler");
 		// After the match ends the button does nothing, so the sides stop swapping.
-		if(HKontroler.GetComponent<G3Kontrol>().OyunBitti)return; // özel durumunda çýkýyor
+		if(HKontroler.GetComponent<G3Kontrol>().OyunBitti)return; // özel durumunda çıkıyor
 		
 		HKontroler.GetComponent<G3Kontrol>().PlayBitti();
 		
